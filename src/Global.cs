@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Global : MonoBehaviour {
+
+	// Update is called once per frame
+	public void Update () {
+
+	}
+}
