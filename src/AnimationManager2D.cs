@@ -67,7 +67,7 @@ public class AnimationManager2D : MonoBehaviour {
 		// Cycle bookkeeping runs only on the frame where the clip wraps back to cell 0.
 		if (lastFrame!=currFrame  )
 		 	if (currFrame==0){//If on the new frame we are at the begining, we might be changing animations, or stopping the animation
-				if (currAnimationCycles==0){//If we were animating for a given number of cycles, and that just now finished, stop the animation
+				if (currAnimationCycles==0 && queuedAnimation==-1){//If we were animating for a given number of cycles, that just now finished, and nothing is queued, stop the animation
 					currAnimationCycles = -1;
 					// Holds the last cell on screen instead of showing the wrapped frame 0.
 					currFrame = animations[currAnimation].totalCells-1;

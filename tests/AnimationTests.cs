@@ -35,6 +35,19 @@ public class AnimationTests : LevelTest {
 	}
 
 	[Fact]
+	public void AQueuedClipStartsWhenTheCountedClipEnds(){
+		Run(0.125f);
+		board.PlayAnimation("Glow", false, 0);
+		board.QueueAnimation("Idle");
+		Run(0.5f);
+		Assert.True(board.IsAnimating("Idle"));
+		Assert.Equal(-1, board.queuedAnimation);
+		Assert.Equal(new Vector2(0, 0.75f), cell);
+		Run(0.5f);
+		Assert.Equal(new Vector2(0.25f, 0.75f), cell);
+	}
+
+	[Fact]
 	public void WithFpsZeroFrameTimingsPaceTheClipAndTooFewThrow(){
 		board.animations[0].fps = 0;
 		board.animations[0].frameTimings = new[] { 0.25f, 0.5f };
