@@ -45,12 +45,11 @@ public class GuiConsoleText : MonoBehaviour {
 		yield return new WaitForSeconds(4);//Wait for player to read message
 
 		if (down){
+		down = false;//Cleared first, so a new message during the scroll back re-anchors and scrolls in again
 		yield return StartCoroutine(ScrollObjectPaused(true,transform,8*-1,.5f));//Scroll the message back down off-screen
-		down = false;
 	}
 	yield return new WaitForSeconds(1);//Wait just a beat, for any potential additional message updates
-		// Hides only if the object is back at the start height; a scroll cut off by a restart
-		// leaves it visible.
+		// Hides only if the object is back at the start height.
 		if (transform.position.y-origin.y<.01f){//Fix that pesky text-not-full scroll back down error
 			textMesh.gameObject.renderer.enabled = false;
 			guiBackdrop.gameObject.renderer.enabled = false;
