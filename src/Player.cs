@@ -21,18 +21,18 @@ public class Player : MonoBehaviour
 		RenderSettings.fogDensity = (0.2f + (0.02f * Mathf.Sin(Time.realtimeSinceStartup)));
 	}
 	
-	public void OnTriggerEnter(object other)
+	public void OnTriggerEnter(Collider other)
     {
-		if (((Component)other).gameObject.CompareTag("Collectable"))
+		if (other.gameObject.CompareTag("Collectable"))
         {
-			Collectable collectable = ((Component)other).GetComponent<Collectable>();
+			Collectable collectable = other.GetComponent<Collectable>();
 			int objectID = collectable.objectID;
 			// Checked arithmetic makes a count overflow throw instead of wrapping.
 			checked
             {
 				this.myObjects[objectID] = this.myObjects[objectID] + 1;
 				base.audio.Stop();
-				base.audio.PlayOneShot(collectable.soundFX as AudioClip);
+				base.audio.PlayOneShot(collectable.soundFX);
 				this.guiConsoleText.UpdateText("picked up " + collectable.objectName);
 				collectable.PickedUp();
 			}
