@@ -5,9 +5,9 @@ using System;
 public class MouselessLook : MonoBehaviour
 {
     [NonSerialized]
-    System.Single turnSpeed = 0;
+    float turnSpeed = 0;
     [NonSerialized]
-    System.Single stepSpeed = 0;
+    float stepSpeed = 0;
 
     public void Update()
     {
@@ -40,7 +40,7 @@ public class MouselessLook : MonoBehaviour
 
         }
 
-        if (!Input.GetKey(KeyCode.LeftArrow) && !Input.GetKey(KeyCode.RightArrow) && !(stepSpeed == 0))
+        if (!Input.GetKey(KeyCode.LeftArrow) && !Input.GetKey(KeyCode.RightArrow) && stepSpeed != 0)
         {
             transform.Rotate(0, Time.deltaTime * turnSpeed, 0, Space.World);
             if (turnSpeed > 0)
