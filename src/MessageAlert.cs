@@ -22,14 +22,14 @@ public class MessageAlert : MonoBehaviour {
 		if ((timesViewable == 0 || timesViewable > timesViewed) && canTriggerThis && collision.gameObject.CompareTag("Player")){
 			canTriggerThis = false;
 			
-			Player answer = collision.gameObject.GetComponent<Player>();
-			if ( answer != null) {
-				if (soundFX) answer.gameObject.audio.PlayOneShot(soundFX);
+			Player player = collision.gameObject.GetComponent<Player>();
+			if ( player != null) {
+				if (soundFX) player.gameObject.audio.PlayOneShot(soundFX);
 				timesViewed++;
 				// Assumes the animator has at least two clips; 1 is the active look, 0 the idle
 				// one. The index is set directly, so the frame and timer aren't reset.
 				if (animation2D) animation2D.currAnimation = 1;
-				answer.guiConsoleText.UpdateText(messageText);//Play the floating message
+				player.guiConsoleText.UpdateText(messageText);//Play the floating message
 				yield return new WaitForSeconds(2);
 				
 				if (animation2D) animation2D.currAnimation = 0;
