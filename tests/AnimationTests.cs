@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Job 5: the sign board's sprite sheet, 4 x 4 cells; Idle is 2 cells of row 0 at 2 fps, Glow 4 cells of row 1 at 8 fps.
+// The sign board's sprite sheet, 4 x 4 cells; Idle is 2 cells of row 0 at 2 fps, Glow 4 cells of row 1 at 8 fps.
 public class AnimationTests : LevelTest {
 
 	AnimationManager2D board { get { return level.signBoard.GetComponent<AnimationManager2D>(); } }

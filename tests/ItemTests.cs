@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 4: keys, doors, message zones and the console they write to.
+// Keys, doors, message zones and the console they write to.
 public class ItemTests : LevelTest {
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 to 8: the player's FPSWalker and MouselessLook, and the walker's CharMove, on the flat floor.
+// The player's FPSWalker and MouselessLook, and the walker's CharMove, on the flat floor.
 public class MovementTests : LevelTest {
 
 	Transform body { get { return level.player.transform; } }

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 to 13: the readout, the scrolling water, the block pieces, quitting and the fog.
+// The readout, the scrolling water, the block pieces, quitting and the fog.
 public class SceneTests : LevelTest {
 
 	[Fact]
